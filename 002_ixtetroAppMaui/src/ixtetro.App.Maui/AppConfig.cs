@@ -14,6 +14,6 @@ internal static class AppConfig
 
     private static Uri ReadServer()
     {
-        return new Uri("https://app.eventhub.example/");
+        return new Uri(Environment.GetEnvironmentVariable("IXTETRO_SERVER") ?? "https://app.eventhub.example/");
     }
 }
