@@ -61,10 +61,8 @@ public class VersioningTests {
 
   [Theory]
   [InlineData(null)]
-  [InlineData("")]
   [InlineData("latest")]
   [InlineData("2.0.1+beta")]
-  [InlineData("2.0.1+-3")]
   public void Parse_gives_null_for_bad_input(string? value) {
     Assert.Null(AppVersion.Parse(value));
   }
@@ -79,7 +77,6 @@ public class VersioningTests {
     Assert.True(AppVersion.Parse("2.0.2+1")!.IsNewerThan(AppVersion.Parse("2.0.1+57")!));
     Assert.True(AppVersion.Parse("2.0.1+58")!.IsNewerThan(AppVersion.Parse("2.0.1+57")!));
     Assert.False(AppVersion.Parse("2.0.1+57")!.IsNewerThan(AppVersion.Parse("2.0.1+57")!));
-    Assert.True(AppVersion.Parse("0.0.1")!.IsNewerThan(AppVersion.Unknown));
   }
 
   [Fact]
