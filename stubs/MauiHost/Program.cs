@@ -64,7 +64,8 @@ while (Console.ReadLine() is { } line)
             var button = Shown(page.Content).OfType<Button>().FirstOrDefault(b => b.Text == argument);
             if (button is null)
                 Console.WriteLine($"No visible button \"{argument}\"");
-            button?.SendClicked();
+            else
+                button.SendClicked();
             break;
         case "back":
             Console.WriteLine($"Back handled by the app: {page.SendBackButtonPressed()}");
