@@ -16,8 +16,8 @@ public sealed partial class AppUpdater
 
     public async Task<AppRelease?> FindUpdateAsync(CancellationToken cancellationToken = default)
     {
-        var version = await http.GetFromJsonAsync<VersionResponse>(new Uri(AppConfig.Server, "api/version"), Json, cancellationToken);
-        var release = AppConfig.Platform == ClientPlatform.Android ? version?.Android : version?.Windows;
+        var versions = await http.GetFromJsonAsync<VersionResponse>(new Uri(AppConfig.Server, "api/version"), Json, cancellationToken);
+        var release = AppConfig.Platform == ClientPlatform.Android ? versions?.Android : versions?.Windows;
         return release?.DownloadUrl is not null && AppVersion.Of(release).IsNewerThan(AppConfig.Version) ? release : null;
     }
 
